@@ -1,0 +1,10 @@
+namespace Ixsato
+{
+    /// <summary>
+    /// Message codes start at 1.
+    /// </summary>
+    enum enmPipeMessage
+    {
+        pmSetWindowStateNormal = 1
+    };
+}
