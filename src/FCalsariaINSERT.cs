@@ -66,7 +66,7 @@ namespace Ixsato
             grdMyActiveDevices.AutoGenerateColumns = false;
             grdSelectedDevices.AutoGenerateColumns = false;
 
-            DriveInfo driveC = new DriveInfo("C");
+            DriveInfo driveC = new DriveInfo(Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData)));
             if (driveC.IsReady == true)
             {
                 // The division is done on whole numbers before conversion, so the logged value is
@@ -156,10 +156,14 @@ namespace Ixsato
                 // over the pipe.
                 if (objMsg == enmPipeMessage.pmSetWindowStateNormal)
                 {
-                    // Activate the Calsaria INSERT window
-                    Visible = true;
-                    this.WindowState = FormWindowState.Normal;
-                    this.BringToFront();
+                    // Activate the Calsaria INSERT window on the UI thread; this callback runs on a
+                    // thread-pool thread.
+                    this.BeginInvoke(new MethodInvoker(delegate
+                    {
+                        Visible = true;
+                        this.WindowState = FormWindowState.Normal;
+                        this.BringToFront();
+                    }));
                 }
 
                 // After client request, close and create a new pipe to listen again
@@ -1168,10 +1172,6 @@ namespace Ixsato
                 colTerminationCommand.DataSource = Config.GeneralSettings.PossibleTerminationCommands;
             }
 
-            // Translate picks the help file from the current UI culture, which is set only after
-            // this call.
-            this.Translate();
-
             // Save the (new) culture info.
             if (!Config.GeneralSettings.UseOperatingSystemLanguage)
             {
@@ -1181,6 +1181,9 @@ namespace Ixsato
             {
                 System.Threading.Thread.CurrentThread.CurrentUICulture = System.Globalization.CultureInfo.InstalledUICulture;
             }
+
+            // Translate takes the texts and the help file from the UI culture just set.
+            this.Translate();
 
             CTrace.TraceEndMethod();
         }
@@ -1359,22 +1362,22 @@ namespace Ixsato
 
             switch (deviceManagerState)
             {
-                case enmDeviceManagerState.dmsConnectingDevices:
+                case enmDeviceManagerState.ConnectingDevices:
                     strReturn = Translation.txt_connecting_devices;
                     break;
-                case enmDeviceManagerState.dmsDisconnectingDevices:
+                case enmDeviceManagerState.DisconnectingDevices:
                     strReturn = Translation.txt_disconnecting_devices;
                     break;
-                case enmDeviceManagerState.dmsIdle:
+                case enmDeviceManagerState.Idle:
                     strReturn = "Idle";
                     break;
-                case enmDeviceManagerState.dmsSampling:
+                case enmDeviceManagerState.Sampling:
                     strReturn = Translation.txt_sampling;
                     break;
-                case enmDeviceManagerState.dmsSearchingDevices:
+                case enmDeviceManagerState.SearchingDevices:
                     strReturn = Translation.txt_searching_devices;
                     break;
-                case enmDeviceManagerState.dmsUnknown:
+                case enmDeviceManagerState.Unknown:
                     strReturn = Translation.txt_unknown;
                     break;
                 default:
@@ -1543,9 +1546,10 @@ namespace Ixsato
 
             
 
-            // The field name is looked up by reflection. If the name is not found, GetField
-            // returns null and the call throws.
-            strAttribute.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(strAttribute, blnValue);
+            // The field name is looked up by reflection: "browsable" on .NET Framework, the
+            // property's backing field on Mono.
+            (strAttribute.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance) ??
+             strAttribute.GetType().GetField("<Browsable>k__BackingField", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)).SetValue(strAttribute, blnValue);
         }
 
         /// <summary>
@@ -1817,7 +1821,7 @@ namespace Ixsato
         /// <param name="e">The <see cref="System.Windows.Forms.PaintEventArgs"/> instance containing the event data.</param>
         private void grdMyActiveDevices_Paint(object sender, PaintEventArgs e)
         {
-            ShowEmptyGridInfo(sender, e, objDeviceManager.State == enmDeviceManagerState.dmsSearchingDevices ? Translation.msg_searching_measurement_devices : Translation.msg_no_measurement_devices);
+            ShowEmptyGridInfo(sender, e, objDeviceManager.State == enmDeviceManagerState.SearchingDevices ? Translation.msg_searching_measurement_devices : Translation.msg_no_measurement_devices);
         }
 
         /// <summary>
@@ -1999,6 +2003,7 @@ namespace Ixsato
             Calsaria.Mts.CApplicationInformation objAppInfo = new Calsaria.Mts.CApplicationInformation();
             List<Calsaria.Mts.CApplicationInformation> lstAppInfo = new List<Calsaria.Mts.CApplicationInformation>() { objAppInfo };
             UCalsariaABOUT objWAB = new UCalsariaABOUT(lstAppInfo);
+            objWAB.TraceEnabledChanged += CalsariaAbout_TraceEnabledChanged;
             objWAB.ShowDialog();
         }
     }
