@@ -981,11 +981,12 @@ namespace Ixsato
                     // "-1{TAB}5{TAB}0{TAB}" becomes "-1$-5$-0$-".
                     result = result.Replace("{TAB}", "$-");
                 }
-                // The last seconds sign also produced a separator, which leaves a dangling sign at
-                // the end. Stripping it turns "+12$+30$+15$+" into "+12$+30$+15".
+                // The last seconds sign also produced a separator, which leaves a dangling
+                // separator and sign at the end. Stripping both turns "+12$+30$+15$+" into
+                // "+12$+30$+15".
                 if(result.Last()=='-' || result.Last() == '+')
                 {
-                    result = result.Substring(0, result.Length - 1);
+                    result = result.Substring(0, result.Length - 2);
                 }
                     
                 // The culture was switched to en-US at the top. This branch must restore it itself
