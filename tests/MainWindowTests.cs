@@ -161,15 +161,16 @@ public class MainWindowTests
     [Fact]
     public void ConfigurationIsSavedOnOkOnly()
     {
+        int intRepetitions = Calsaria.Mts.Devices.Config.Measuring.AutomaticMeasurementRepetitions % 100 + 1;
         Configure(frm =>
         {
             MainWindowFixture.Field<ComboBox>(frm, "cboDisplayUnitFormat").SelectedItem = "3";
-            MainWindowFixture.Field<NumericUpDown>(frm, "numRepetitions").Value = 4;
+            MainWindowFixture.Field<NumericUpDown>(frm, "numRepetitions").Value = intRepetitions;
             MainWindowFixture.Field<CheckBox>(frm, "chkShowYouCanStartMessage").Checked = false;
         }, "cmdOk");
         Assert.Contains("display_unit_format=\"3\"", File.ReadAllText(MainWindowFixture.ConfigFile));
         Calsaria.Mts.Devices.Config.Load();
-        Assert.Equal(4, Calsaria.Mts.Devices.Config.Measuring.AutomaticMeasurementRepetitions);
+        Assert.Equal(intRepetitions, Calsaria.Mts.Devices.Config.Measuring.AutomaticMeasurementRepetitions);
         Assert.False(Ixsato.Config.GeneralSettings.ShowYouCanStartWithMeasurementMessage);
 
         Configure(frm => MainWindowFixture.Field<ComboBox>(frm, "cboDisplayUnitFormat").SelectedItem = "5", "cmdCancel");
