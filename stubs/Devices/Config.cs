@@ -26,7 +26,7 @@ namespace Calsaria.Mts.Devices
         /// <summary>
         /// The settings file: CommonApplicationData\company\product\config\Devices.xml.
         /// </summary>
-        public static string FileName
+        private static string FileName
         {
             get
             {

@@ -51,6 +51,5 @@ namespace Calsaria.Mts.Devices
     /// </summary>
     public class SZapperStateEventArgs : EventArgs
     {
-        public CMeasurementDevice Device { get; set; }
     }
 }

@@ -16,9 +16,9 @@ namespace Calsaria.Support.Units
     /// </summary>
     public class AngleFormatSettings
     {
-        public string DegreeSign { get; set; } = "°";
-        public string MinuteSign { get; set; } = "'";
-        public string SecondSign { get; set; } = "\"";
+        public string DegreeSign { get; } = "°";
+        public string MinuteSign { get; } = "'";
+        public string SecondSign { get; } = "\"";
     }
 
     public static class AngleUnitExtensions

@@ -25,7 +25,7 @@ namespace Calsaria.Support.Licence
         /// <summary>
         /// Checks the licence; the stand-ins always refuse.
         /// </summary>
-        public virtual bool CheckLicence(bool blnShowMessages, bool blnCheckOnline)
+        public bool CheckLicence(bool blnShowMessages, bool blnCheckOnline)
         {
             return false;
         }
