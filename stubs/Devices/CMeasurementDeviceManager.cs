@@ -27,7 +27,6 @@ namespace Calsaria.Mts.Devices
 
         private List<string> lstSerialPorts;
         private List<WyBusInterface> lstScanRanges = null;
-        private Thread trdSearch = null;
         private volatile bool blnCancelSearch = false;
 
         public event EventHandler<SZapperStateEventArgs> ZapperStateChanged;
@@ -187,7 +186,7 @@ namespace Calsaria.Mts.Devices
             blnCancelSearch = false;
             IsSearchingDevices = true;
             SetState(enmDeviceManagerState.SearchingDevices);
-            trdSearch = new Thread(() => Search(blnKnownDevicesOnly))
+            Thread trdSearch = new Thread(() => Search(blnKnownDevicesOnly))
             {
                 IsBackground = true,
                 Name = "search_devices",
@@ -348,13 +347,12 @@ namespace Calsaria.Mts.Devices
         }
 
         /// <summary>
-        /// Ends the search and the sampling and waits for the search thread.
+        /// Ends the search and the sampling. The search thread is not waited for: it completes
+        /// through the UI thread, which calls Dispose when the main window closes.
         /// </summary>
         public void Dispose()
         {
             Cancel();
-            if (trdSearch != null && trdSearch.IsAlive && trdSearch != Thread.CurrentThread)
-                trdSearch.Join(TimeSpan.FromSeconds(5));
         }
     }
 }
