@@ -114,11 +114,12 @@ namespace Calsaria.Mts.Devices
 
         /// <summary>
         /// Adds the device to the known devices and their file, or replaces the one with its
-        /// serial number.
+        /// serial number. A known device is no longer available.
         /// </summary>
         public void WriteXml(string strFileName, CMeasurementDevice objDevice)
         {
             CTrace.TraceStartMethod(strFileName, objDevice.SerialNumber);
+            AvailableMeasurementDevices.RemoveAll(d => d.SerialNumber == objDevice.SerialNumber);
             int intIndex = KnownMeasurementDevices.FindIndex(d => d.SerialNumber == objDevice.SerialNumber);
             if (intIndex >= 0)
                 KnownMeasurementDevices[intIndex] = objDevice;
