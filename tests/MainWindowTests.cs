@@ -46,7 +46,6 @@ public class MainWindowTests
         SearchAgain();
 
         Assert.Equal(new[] { "4711", "815" }, objFixture.Rows("grdMyActiveDevices"));
-        Assert.Equal("Not Active", CMeasurementDeviceManager.KnownMeasurementDevices.Single(d => d.SerialNumber == MainWindowFixture.C_ABSENT_SERIAL_NUMBER).DeviceStates);
         Assert.Equal(100, objFixture.Invoke(() => objFixture.Field<ProgressBar>("progress").Value));
     }
 

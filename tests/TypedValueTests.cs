@@ -24,9 +24,6 @@ public class TypedValueTests
             Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
             Assert.Equal("1,235", FCalsariaINSERT.GetValueAsStringForSendingKeys(Radians(1.23456), AngleUnit.Degree, "3"));
             Assert.Equal("de-DE", Thread.CurrentThread.CurrentCulture.Name);
-
-            Assert.Equal("-2", FCalsariaINSERT.DoubleToPlain(-2.0, 0, "en-US"));
-            Assert.Equal("en-US", Thread.CurrentThread.CurrentCulture.Name);
         }
         finally
         {

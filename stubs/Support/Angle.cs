@@ -40,8 +40,8 @@ namespace Calsaria.Support.Units
     public static class Angle
     {
         /// <summary>
-        /// Formats an angle. Sexagesimal gives sign, degrees, minutes and seconds, e.g.
-        /// +12°30'15.0"; Degree gives decimal degrees with the degree sign.
+        /// Formats an angle in sexagesimal units: sign, degrees, minutes and seconds, e.g.
+        /// +12°30'15.0". The program calls it for Sexagesimal only.
         /// </summary>
         /// <param name="dblValue">The angle, in radians unless synthesize is set.</param>
         /// <param name="unit">The unit of the text.</param>
@@ -56,11 +56,6 @@ namespace Calsaria.Support.Units
             string strSign = dblDegrees < 0 ? "-" : (blnShowSign ? "+" : "");
             string strDecimals = "0." + new string('0', intDecimals);
             double dblAbs = Math.Abs(dblDegrees);
-
-            if (unit == AngleUnit.Degree)
-            {
-                return strSign + Math.Round(dblAbs, intDecimals, MidpointRounding.AwayFromZero).ToString(strDecimals, CultureInfo.InvariantCulture) + settings.DegreeSign;
-            }
 
             // Seconds are rounded first, so that 59.96" with one decimal carries into the minutes.
             double dblSeconds = Math.Round(dblAbs * 3600.0, intDecimals, MidpointRounding.AwayFromZero);
