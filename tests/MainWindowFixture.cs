@@ -14,8 +14,8 @@ using Xunit;
 /// <summary>
 /// Starts the program once for the test process, as the program starts: Program.Main on an STA
 /// thread, with a bus of two devices and a known-devices file that names them and one absent
-/// device, and no configuration (the one there is put back afterwards). The invalid-licence
-/// warning of the start is dismissed and kept.
+/// device, and no configuration. The program's folders are moved aside and put back afterwards.
+/// The invalid-licence warning of the start is dismissed and kept.
 /// </summary>
 public sealed class MainWindowFixture : IDisposable
 {
@@ -29,20 +29,27 @@ public sealed class MainWindowFixture : IDisposable
 
     private readonly string strKnownDevices;
 
-    private readonly string strConfigBackup = ConfigDirectory + ".fixturebackup";
+    private readonly List<string> lstFolders;
+
+    private const string C_BACKUP = ".fixturebackup";
 
     public MainWindowFixture()
     {
-        if (Directory.Exists(strConfigBackup)) Directory.Delete(strConfigBackup, true);
-        if (Directory.Exists(ConfigDirectory)) Directory.Move(ConfigDirectory, strConfigBackup);
-
         string strBusFile = Path.Combine(Path.GetTempPath(), "ixsato-test-bus.txt");
         File.WriteAllText(strBusFile, "COM3; USB; 4711; BlueLEVEL; 1; 0.0012\nCOM4; RS232; 815; Clinotronic; 1; 0.5\n");
         Environment.SetEnvironmentVariable("WYBUS_DEVICES", strBusFile);
 
         CMeasurementDeviceManager objManager = new CMeasurementDeviceManager(new List<string>());
         KnownDevicesFile = objManager.KnownDevicesFileName;
-        File.Delete(KnownDevicesFile);
+
+        // The program's folder, and the device library's: without an entry assembly, as in this
+        // test host, Mono names the calling assembly's company and product in the library's paths.
+        lstFolders = new[] { Path.GetDirectoryName(ConfigDirectory), Path.GetDirectoryName(KnownDevicesFile.Replace('\\', Path.DirectorySeparatorChar)) }.Distinct().ToList();
+        foreach (string strFolder in lstFolders)
+        {
+            if (Directory.Exists(strFolder + C_BACKUP)) Directory.Delete(strFolder + C_BACKUP, true);
+            if (Directory.Exists(strFolder)) Directory.Move(strFolder, strFolder + C_BACKUP);
+        }
         foreach (string[] arrDevice in new[] { new[] { "4711", "COM3" }, new[] { "815", "COM4" }, new[] { C_ABSENT_SERIAL_NUMBER, "COM5" } })
         {
             objManager.WriteXml(KnownDevicesFile, new CMeasurementDevice() { SerialNumber = arrDevice[0], URL = arrDevice[1], DeviceTypeName = "BlueLEVEL", DeviceStates = "Active" });
@@ -61,8 +68,11 @@ public sealed class MainWindowFixture : IDisposable
 
     public void Dispose()
     {
-        Directory.Delete(ConfigDirectory, true);
-        if (Directory.Exists(strConfigBackup)) Directory.Move(strConfigBackup, ConfigDirectory);
+        foreach (string strFolder in lstFolders)
+        {
+            if (Directory.Exists(strFolder)) Directory.Delete(strFolder, true);
+            if (Directory.Exists(strFolder + C_BACKUP)) Directory.Move(strFolder + C_BACKUP, strFolder);
+        }
     }
 
     /// <summary>
