@@ -152,6 +152,15 @@ public sealed class MainWindowFixture : IDisposable
     }
 
     /// <summary>
+    /// Searches the devices again from the window and waits until the search has completed.
+    /// </summary>
+    public void SearchAgain()
+    {
+        Invoke(() => Window.SearchDevices());
+        WaitForSearch();
+    }
+
+    /// <summary>
     /// The devices listed in a grid, by serial number.
     /// </summary>
     public List<string> Rows(string strGrid)

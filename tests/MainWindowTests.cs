@@ -21,12 +21,6 @@ public class MainWindowTests
         objFixture.RestoreKnownDevices();
     }
 
-    private void SearchAgain()
-    {
-        objFixture.Invoke(() => objFixture.Window.SearchDevices());
-        objFixture.WaitForSearch();
-    }
-
     [Fact]
     public void StartRefusesTheLicenceAndSavesProtectionNone()
     {
@@ -43,7 +37,7 @@ public class MainWindowTests
     [Fact]
     public void SearchListsTheKnownDevicesOnTheBusOnly()
     {
-        SearchAgain();
+        objFixture.SearchAgain();
 
         Assert.Equal(new[] { "4711", "815" }, objFixture.Rows("grdMyActiveDevices"));
         Assert.Equal(100, objFixture.Invoke(() => objFixture.Field<ProgressBar>("progress").Value));
@@ -53,7 +47,7 @@ public class MainWindowTests
     public void WithoutKnownDevicesAFullScanLeavesTheGridEmpty()
     {
         File.Delete(objFixture.KnownDevicesFile);
-        SearchAgain();
+        objFixture.SearchAgain();
 
         Assert.Empty(objFixture.Rows("grdMyActiveDevices"));
         Assert.Equal(new[] { "4711", "815" }, Program.objDeviceManager.AvailableMeasurementDevices.Select(d => d.SerialNumber).OrderByDescending(s => s.Length));
@@ -62,7 +56,7 @@ public class MainWindowTests
     [Fact]
     public void DevicesAreChosenOrderedAndGivenBack()
     {
-        SearchAgain();
+        objFixture.SearchAgain();
 
         objFixture.ClickCell("grdMyActiveDevices", "colSelect", 0);
         objFixture.ClickCell("grdMyActiveDevices", "colSelect", 0);
@@ -93,7 +87,7 @@ public class MainWindowTests
     [Fact]
     public void StartMeasurementIsRefusedWithoutLicence()
     {
-        SearchAgain();
+        objFixture.SearchAgain();
         objFixture.ClickCell("grdMyActiveDevices", "colSelect", 0);
 
         IAsyncResult objResult = objFixture.Window.BeginInvoke(new MethodInvoker(objFixture.Field<Button>("cmdStartMeasurement").PerformClick));

@@ -25,8 +25,7 @@ public class MeasurementTests
     {
         this.objFixture = objFixture;
         objFixture.RestoreKnownDevices();
-        objFixture.Invoke(() => objFixture.Window.SearchDevices());
-        objFixture.WaitForSearch();
+        objFixture.SearchAgain();
     }
 
     /// <summary>
