@@ -43,7 +43,9 @@ namespace Ixsato
             
             string strVersion = GetMostRecentVersion(strConfigDirectory);
 
-            if (strVersion != string.Empty)
+            // GetMostRecentVersion answers "0.0.0.0" when no versioned file exists; the old
+            // unversioned file is then the one to copy.
+            if (strVersion != "0.0.0.0")
             {
                 strConfigFileOld = strConfigDirectory + "calsariaINSERT_V" + strVersion + ".xml";
             }

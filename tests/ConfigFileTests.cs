@@ -77,6 +77,14 @@ public class ConfigFileTests : IDisposable
     }
 
     [Fact]
+    public void OldUnversionedFileIsCopiedWhenNoVersionedOneExists()
+    {
+        WriteConfig(Path.Combine(MainWindowFixture.ConfigDirectory, "Ixsato.xml"), "{DOWN}");
+
+        Assert.Equal("{DOWN}", StartConfig());
+    }
+
+    [Fact]
     public void HighestVersionWinsAndBackupsAreLeftOut()
     {
         foreach (string strVersion in new[] { "2.0.5.0", "2.10.0.0", "2.9.1.0", "2.99.0.0.backup" })
