@@ -103,10 +103,10 @@ namespace Ixsato
             }
             catch (Exception ex)
             {
-                // Any startup failure ends up only in the trace; the user gets no message and the
-                // process simply exits.
+                // Any startup failure is traced and shown to the user before the process exits.
                 ErrorEventArguments e = new ErrorEventArguments(MethodInfo.GetCurrentMethod(), ex);
                 CTrace.TraceException(null, e);
+                MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
