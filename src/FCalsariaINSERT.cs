@@ -596,7 +596,7 @@ namespace Ixsato
 
                 pnlCommands.Enabled = true;
                 cmdStopMeasurement.Enabled = true;
-                objWaitForm.Hide();
+                objWaitForm.Close();
 
                 // While measuring, the form lives only in the tray. The user switches to the
                 // target program and presses the device trigger.
@@ -1129,9 +1129,10 @@ namespace Ixsato
                 strF.Alignment = StringAlignment.Center;
                 strF.LineAlignment = StringAlignment.Center;
 
-                e.Graphics.DrawString(strText,
-                    new Font(dgv.Font.FontFamily, 26, FontStyle.Bold),
-                    Brushes.White, dgv.ClientRectangle, strF);
+                using (Font objFont = new Font(dgv.Font.FontFamily, 26, FontStyle.Bold))
+                {
+                    e.Graphics.DrawString(strText, objFont, Brushes.White, dgv.ClientRectangle, strF);
+                }
                 strF.Dispose();
                 strF = null;
             }
@@ -1415,8 +1416,10 @@ namespace Ixsato
                     strFormat.LineAlignment = StringAlignment.Center;
 
                     ControlPaint.DrawButton(e.Graphics, e.CellBounds, ButtonState.Inactive);
-                    e.Graphics.DrawString(Translation.txt_selected,
-                        new Font(grdMyActiveDevices.Font.FontFamily, 10), Brushes.Red, e.CellBounds, strFormat);
+                    using (Font objFont = new Font(grdMyActiveDevices.Font.FontFamily, 10))
+                    {
+                        e.Graphics.DrawString(Translation.txt_selected, objFont, Brushes.Red, e.CellBounds, strFormat);
+                    }
                     e.Handled = true;
 
                     strFormat.Dispose();
@@ -1456,9 +1459,10 @@ namespace Ixsato
                     strFormat.LineAlignment = StringAlignment.Center;
 
                     ControlPaint.DrawButton(e.Graphics, e.CellBounds, ButtonState.Inactive);
-                    e.Graphics.DrawString(Translation.txt_sampling, 
-                        new Font(grdSelectedDevices.Font.FontFamily,9), 
-                        Brushes.Red, e.CellBounds, strFormat);
+                    using (Font objFont = new Font(grdSelectedDevices.Font.FontFamily, 9))
+                    {
+                        e.Graphics.DrawString(Translation.txt_sampling, objFont, Brushes.Red, e.CellBounds, strFormat);
+                    }
                     e.Handled = true;
 
                     strFormat.Dispose();
