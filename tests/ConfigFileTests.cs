@@ -13,7 +13,12 @@ public class ConfigFileTests : IDisposable
 
     public ConfigFileTests()
     {
-        if (Directory.Exists(strBackup)) Directory.Delete(strBackup, true);
+        // A backup left by a cut-off run holds the user's folder: it goes back first.
+        if (Directory.Exists(strBackup))
+        {
+            if (Directory.Exists(MainWindowFixture.ConfigDirectory)) Directory.Delete(MainWindowFixture.ConfigDirectory, true);
+            Directory.Move(strBackup, MainWindowFixture.ConfigDirectory);
+        }
         if (Directory.Exists(MainWindowFixture.ConfigDirectory)) Directory.Move(MainWindowFixture.ConfigDirectory, strBackup);
         Directory.CreateDirectory(MainWindowFixture.ConfigDirectory);
     }

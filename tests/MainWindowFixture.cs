@@ -47,7 +47,12 @@ public sealed class MainWindowFixture : IDisposable
         lstFolders = new[] { Path.GetDirectoryName(ConfigDirectory), Path.GetDirectoryName(KnownDevicesFile.Replace('\\', Path.DirectorySeparatorChar)) }.Distinct().ToList();
         foreach (string strFolder in lstFolders)
         {
-            if (Directory.Exists(strFolder + C_BACKUP)) Directory.Delete(strFolder + C_BACKUP, true);
+            // A backup left by a cut-off run holds the user's folder: it goes back first.
+            if (Directory.Exists(strFolder + C_BACKUP))
+            {
+                if (Directory.Exists(strFolder)) Directory.Delete(strFolder, true);
+                Directory.Move(strFolder + C_BACKUP, strFolder);
+            }
             if (Directory.Exists(strFolder)) Directory.Move(strFolder, strFolder + C_BACKUP);
         }
         foreach (string[] arrDevice in new[] { new[] { "4711", "COM3" }, new[] { "815", "COM4" }, new[] { C_ABSENT_SERIAL_NUMBER, "COM5" } })
