@@ -90,6 +90,15 @@ public class ConfigFileTests : IDisposable
     }
 
     [Fact]
+    public void CopyOfASettingsFileDoesNotStopTheStart()
+    {
+        WriteConfig(ConfigFile("2.0.0.0"), "{ENTER}");
+        WriteConfig(ConfigFile("2.0.0.0 - Copy"), "{ENTER}");
+
+        Assert.Equal("{ENTER}", StartConfig());
+    }
+
+    [Fact]
     public void HighestVersionWinsAndBackupsAreLeftOut()
     {
         foreach (string strVersion in new[] { "2.0.5.0", "2.10.0.0", "2.9.1.0", "2.99.0.0.backup" })
