@@ -181,8 +181,9 @@ namespace Ixsato
 
                     for (int j = 0; j < Math.Min(arrTemp.Length, arrVersion.Length); j++)
                     {
-                        // A non-numeric part, as in a copy "calsariaINSERT_V2.1.0.0 - Copy.xml", throws
-                        // FormatException; the handler below ends the search with the version found so far.
+                        // A non-numeric part, as in a copy "calsariaINSERT_V2.1.0.0 - Copy.xml",
+                        // throws FormatException; the handler below ends the search with the
+                        // version found so far.
                         if (Convert.ToInt32(arrTemp[j]) > Convert.ToInt32(arrVersion[j]))
                         {
                             strLatestVersion = lstTemp[i];
