@@ -35,6 +35,6 @@ namespace Ixsato
         public static extern bool ShowWindow(IntPtr hWnd, uint nCmdShow);
 
         [DllImport("user32.dll")]
-        public static extern IntPtr FindWindow(String lp1, String lp2);
+        public static extern IntPtr FindWindow(String lpClassName, String lpWindowName);
     }
 }

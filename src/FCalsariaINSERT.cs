@@ -54,7 +54,7 @@ namespace Ixsato
         public static ComboBox OutputApplications = new ComboBox();
 
         [System.Runtime.InteropServices.DllImport("User32.dll", EntryPoint = "SetForegroundWindow")]
-        private static extern int SetForegroundWindow(IntPtr point);
+        private static extern int SetForegroundWindow(IntPtr hWnd);
 
         /// <summary>
         /// Initializes a new instance of the <see cref="FCalsariaINSERT"/> class.
@@ -1546,15 +1546,15 @@ namespace Ixsato
         {
             // TypeDescriptor returns a shared attribute instance for the type. Changing its
             // private "browsable" field therefore affects every object of that type, not just obj.
-            BrowsableAttribute strAttribute = (BrowsableAttribute)TypeDescriptor.GetProperties(obj.GetType())[strPropertyName]
+            BrowsableAttribute objAttribute = (BrowsableAttribute)TypeDescriptor.GetProperties(obj.GetType())[strPropertyName]
                                                 .Attributes[typeof(BrowsableAttribute)];
 
             
 
             // The field name is looked up by reflection: "browsable" on .NET Framework, the
             // property's backing field on Mono.
-            (strAttribute.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance) ??
-             strAttribute.GetType().GetField("<Browsable>k__BackingField", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)).SetValue(strAttribute, blnValue);
+            (objAttribute.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance) ??
+             objAttribute.GetType().GetField("<Browsable>k__BackingField", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)).SetValue(objAttribute, blnValue);
         }
 
         /// <summary>
@@ -2007,9 +2007,9 @@ namespace Ixsato
             Visible = true;
             Calsaria.Mts.CApplicationInformation objAppInfo = new Calsaria.Mts.CApplicationInformation();
             List<Calsaria.Mts.CApplicationInformation> lstAppInfo = new List<Calsaria.Mts.CApplicationInformation>() { objAppInfo };
-            UCalsariaABOUT objWAB = new UCalsariaABOUT(lstAppInfo);
-            objWAB.TraceEnabledChanged += CalsariaAbout_TraceEnabledChanged;
-            objWAB.ShowDialog();
+            UCalsariaABOUT objAbout = new UCalsariaABOUT(lstAppInfo);
+            objAbout.TraceEnabledChanged += CalsariaAbout_TraceEnabledChanged;
+            objAbout.ShowDialog();
         }
     }
 }

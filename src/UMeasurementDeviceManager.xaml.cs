@@ -30,8 +30,8 @@ namespace Ixsato
         /// </summary>
         public static CMeasurementDeviceManager DeviceManager;
         SerialPortWindow serialPortWindow;
-        SearchingDevicesCompletedHandler wyBusNewDeviceHandler;
-        SearchingDevicesProgressUpdateHandler wyBusProgressHandler;
+        SearchingDevicesCompletedHandler searchingDevicesCompletedHandler;
+        SearchingDevicesProgressUpdateHandler searchingDevicesProgressHandler;
         DeviceManagerStateChangedHandler deviceManagerStateHandler;
 
         private string strHelpFileEN = Application.StartupPath + "\\Help\\calsariaINSERT_en.chm";
@@ -148,13 +148,13 @@ namespace Ixsato
 
             // The delegates are kept in fields so the same instances remain available after
             // subscription.
-            wyBusNewDeviceHandler = new SearchingDevicesCompletedHandler(objMeasurementDeviceManager_SearchingDevicesCompleted);
-            wyBusProgressHandler = new SearchingDevicesProgressUpdateHandler(objMeasurementDeviceManager_SearchingDevicesProgressUpdated);
+            searchingDevicesCompletedHandler = new SearchingDevicesCompletedHandler(objMeasurementDeviceManager_SearchingDevicesCompleted);
+            searchingDevicesProgressHandler = new SearchingDevicesProgressUpdateHandler(objMeasurementDeviceManager_SearchingDevicesProgressUpdated);
             deviceManagerStateHandler = new DeviceManagerStateChangedHandler(objMeasurementDeviceManager_DeviceManagerStateChanged);
             // Subscriptions are added last, after all controls are set up, so an early event finds
             // the window ready.
-            objDeviceManager.SearchingDevicesCompleted += wyBusNewDeviceHandler;
-            objDeviceManager.SearchingDevicesProgressUpdate += wyBusProgressHandler;
+            objDeviceManager.SearchingDevicesCompleted += searchingDevicesCompletedHandler;
+            objDeviceManager.SearchingDevicesProgressUpdate += searchingDevicesProgressHandler;
             objDeviceManager.DeviceManagerStateChanged += deviceManagerStateHandler;
         }
 

@@ -32,7 +32,7 @@ namespace Ixsato
             _onCancel = onCancel;
             _enabledButtons = enabledButtons;
             // Enables exactly the buttons whose callbacks are non-null.
-            _enabledButtons?.Invoke(NextVailable, BackVailable, CancelVailable);
+            _enabledButtons?.Invoke(NextAvailable, BackAvailable, CancelAvailable);
         }
         public void SetButtonsEnable(bool next, bool back, bool cancel)
         {
@@ -41,9 +41,9 @@ namespace Ixsato
         }
 
 
-        public bool NextVailable { get { return _onNext != null; } }
-        public bool BackVailable { get { return _onBack != null; } }
-        public bool CancelVailable { get { return _onCancel != null; } }
+        public bool NextAvailable { get { return _onNext != null; } }
+        public bool BackAvailable { get { return _onBack != null; } }
+        public bool CancelAvailable { get { return _onCancel != null; } }
         /// <summary>
         /// Overrides can run page logic before calling base to move on.
         /// </summary>
