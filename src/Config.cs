@@ -27,8 +27,7 @@ namespace Ixsato
 
         static Config()
         {
-            string strConfigDirectory = "";
-            strConfigDirectory = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\";
+            string strConfigDirectory = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\";
             strConfigDirectory += System.Windows.Forms.Application.CompanyName + "\\";
             strConfigDirectory += System.Windows.Forms.Application.ProductName + "\\config\\";
 

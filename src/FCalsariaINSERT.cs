@@ -19,7 +19,6 @@ using Ixsato.Properties;
 using System.IO.Pipes;
 using System.Data;
 using System.Globalization;
-using static System.Windows.Forms.VisualStyles.VisualStyleElement.ToolTip;
 using calsariaABOUTWpf;
 
 namespace Ixsato
@@ -111,7 +110,7 @@ namespace Ixsato
             objDeviceManager.SearchingDevicesProgressUpdate +=
                 objDeviceManager_SearchingDevicesProgressUpdate;
 
-            Text = Application.ProductName + " V" + Application.ProductVersion.ToString();
+            Text = Application.ProductName + " V" + Application.ProductVersion;
             lblWyBusVersion.Text =  "WyBus dll: " + objDeviceManager.WyBus.Version.ToString();
 
             Translate();
@@ -169,7 +168,6 @@ namespace Ixsato
                 // After client request, close and create a new pipe to listen again
                 pipe.Close();
                 pipe.Dispose();
-                pipe = null;
 
                 pipe = new NamedPipeServerStream("ixsato_pipe", PipeDirection.InOut, 1,
                     PipeTransmissionMode.Byte,
@@ -552,7 +550,7 @@ namespace Ixsato
                 displayUnit = Calsaria.Mts.Devices.Config.GeneralSettings.AngleUnit;
 
                 // And select the devices for measurement.
-                objDeviceManager.SelectDevices(objSelectedDevices.Cast<CMeasurementDevice>().ToList(),
+                objDeviceManager.SelectDevices(objSelectedDevices.ToList(),
                                                            new List<string>());
 
                 // Show waitform and start the sampling
@@ -961,7 +959,7 @@ namespace Ixsato
 
             string result=string.Empty;
             Console.WriteLine(string.Format("{0} Is value: {1}", DateTime.Now.ToString("T"), stableAngle));
-            if (angleUnit.ToString() == AngleUnit.Sexagesimal.ToString())
+            if (angleUnit == AngleUnit.Sexagesimal)
             {
                 // Sexagesimal output: the degree, minute and second signs each become a "{TAB}"
                 // marker. For example, "+12°30'15\"" becomes "+12{TAB}30{TAB}15{TAB}".
@@ -1221,7 +1219,7 @@ namespace Ixsato
             Application.DoEvents();
             this.BringToFront();
             // Show the window in its normal state
-            Api.ShowWindow(this.Handle, 1);
+            Api.ShowWindow(this.Handle, Api.SW_SHOWNORMAL);
             systry.Visible = false;
         }
 

@@ -405,7 +405,7 @@ namespace Ixsato
             if (localByName.Count > 1)
             {
                 localByName = localByName.FindAll(p => p.Id != Process.GetCurrentProcess().Id);
-                Api.ShowWindow(localByName[0].MainWindowHandle, 1);//SW_SHOWNORMAL
+                Api.ShowWindow(localByName[0].MainWindowHandle, Api.SW_SHOWNORMAL);
                 Api.SetForegroundWindow(localByName[0].MainWindowHandle);
                 SendPipeMessage();
                 CTrace.TraceWarning("Application is already running!" + localByName.Count.ToString());

@@ -25,8 +25,7 @@ namespace Ixsato
             SetButtonsEnable(true, false, true);
 
             Calsaria.Mts.Devices.Config.Load();
-            List<string> lstPorts = null;
-            lstPorts = Calsaria.Mts.Devices.Config.WyBus.SerialPorts;
+            List<string> lstPorts = Calsaria.Mts.Devices.Config.WyBus.SerialPorts;
             // A missing port list is treated as empty, so no interface starts out selected.
             if (lstPorts == null) lstPorts = new List<string>();
             
@@ -86,7 +85,7 @@ namespace Ixsato
         {
             get
             {
-                return lstInterfaces.SelectedItems.Cast<lstInterface>().ToList().Select(d => d.Interface).ToList();
+                return lstInterfaces.SelectedItems.Cast<lstInterface>().Select(d => d.Interface).ToList();
             }
         }
 
@@ -94,7 +93,7 @@ namespace Ixsato
         {
             // Only the URLs are stored; on the next start they are matched again by URL, so an
             // interface whose URL changes loses its selection.
-            List<string> lstSerialPorts = lstInterfaces.SelectedItems.Cast<lstInterface>().ToList().Select(itf => itf.Interface.URL).ToList();
+            List<string> lstSerialPorts = lstInterfaces.SelectedItems.Cast<lstInterface>().Select(itf => itf.Interface.URL).ToList();
             Calsaria.Mts.Devices.Config.WyBus.SerialPorts = lstSerialPorts;
             Calsaria.Mts.Devices.Config.Save();
             base.Next();
