@@ -1770,7 +1770,7 @@ namespace Ixsato
         }
 
         /// <summary>
-        /// Objset the state of the device manager.
+        /// Sets the state of the device manager.
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="state">The state.</param>

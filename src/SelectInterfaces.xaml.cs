@@ -20,8 +20,7 @@ namespace Ixsato
         public SelectInterfaces(List<WyBusInterface> lstWyBusInterfaces)
         {
             InitializeComponent();
-            // Presumably enables the first and third of three navigation buttons; ViewBase decides
-            // which buttons these are.
+            // Next and Cancel on, Back off; ViewBase ignores this until setWizard has run.
             SetButtonsEnable(true, false, true);
 
             Calsaria.Mts.Devices.Config.Load();
