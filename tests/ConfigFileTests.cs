@@ -9,24 +9,17 @@ using Xunit;
 /// </summary>
 public class ConfigFileTests : IDisposable
 {
-    private readonly string strBackup = MainWindowFixture.ConfigDirectory + ".testbackup";
+    private const string C_BACKUP = ".testbackup";
 
     public ConfigFileTests()
     {
-        // A backup left by a cut-off run holds the user's folder: it goes back first.
-        if (Directory.Exists(strBackup))
-        {
-            if (Directory.Exists(MainWindowFixture.ConfigDirectory)) Directory.Delete(MainWindowFixture.ConfigDirectory, true);
-            Directory.Move(strBackup, MainWindowFixture.ConfigDirectory);
-        }
-        if (Directory.Exists(MainWindowFixture.ConfigDirectory)) Directory.Move(MainWindowFixture.ConfigDirectory, strBackup);
+        MainWindowFixture.MoveAside(MainWindowFixture.ConfigDirectory, C_BACKUP);
         Directory.CreateDirectory(MainWindowFixture.ConfigDirectory);
     }
 
     public void Dispose()
     {
-        Directory.Delete(MainWindowFixture.ConfigDirectory, true);
-        if (Directory.Exists(strBackup)) Directory.Move(strBackup, MainWindowFixture.ConfigDirectory);
+        MainWindowFixture.PutBack(MainWindowFixture.ConfigDirectory, C_BACKUP);
     }
 
     private static string ConfigFile(string strVersion)

@@ -45,16 +45,7 @@ public sealed class MainWindowFixture : IDisposable
         // The program's folder, and the device library's: without an entry assembly, as in this
         // test host, Mono names the calling assembly's company and product in the library's paths.
         lstFolders = new[] { Path.GetDirectoryName(ConfigDirectory), Path.GetDirectoryName(KnownDevicesFile.Replace('\\', Path.DirectorySeparatorChar)) }.Distinct().ToList();
-        foreach (string strFolder in lstFolders)
-        {
-            // A backup left by a cut-off run holds the user's folder: it goes back first.
-            if (Directory.Exists(strFolder + C_BACKUP))
-            {
-                if (Directory.Exists(strFolder)) Directory.Delete(strFolder, true);
-                Directory.Move(strFolder + C_BACKUP, strFolder);
-            }
-            if (Directory.Exists(strFolder)) Directory.Move(strFolder, strFolder + C_BACKUP);
-        }
+        foreach (string strFolder in lstFolders) MoveAside(strFolder, C_BACKUP);
         foreach (string[] arrDevice in new[] { new[] { "4711", "COM3" }, new[] { "815", "COM4" }, new[] { C_ABSENT_SERIAL_NUMBER, "COM5" } })
         {
             objManager.WriteXml(KnownDevicesFile, new CMeasurementDevice() { SerialNumber = arrDevice[0], URL = arrDevice[1], DeviceTypeName = "BlueLEVEL", DeviceStates = "Active" });
@@ -73,11 +64,26 @@ public sealed class MainWindowFixture : IDisposable
 
     public void Dispose()
     {
-        foreach (string strFolder in lstFolders)
-        {
-            if (Directory.Exists(strFolder)) Directory.Delete(strFolder, true);
-            if (Directory.Exists(strFolder + C_BACKUP)) Directory.Move(strFolder + C_BACKUP, strFolder);
-        }
+        foreach (string strFolder in lstFolders) PutBack(strFolder, C_BACKUP);
+    }
+
+    /// <summary>
+    /// Moves the user's folder aside under the suffix. A backup left by a cut-off run holds the
+    /// user's folder: it goes back first.
+    /// </summary>
+    internal static void MoveAside(string strFolder, string strSuffix)
+    {
+        if (Directory.Exists(strFolder + strSuffix)) PutBack(strFolder, strSuffix);
+        if (Directory.Exists(strFolder)) Directory.Move(strFolder, strFolder + strSuffix);
+    }
+
+    /// <summary>
+    /// Drops the test's folder and puts the user's back from under the suffix.
+    /// </summary>
+    internal static void PutBack(string strFolder, string strSuffix)
+    {
+        if (Directory.Exists(strFolder)) Directory.Delete(strFolder, true);
+        if (Directory.Exists(strFolder + strSuffix)) Directory.Move(strFolder + strSuffix, strFolder);
     }
 
     /// <summary>
