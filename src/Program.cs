@@ -106,7 +106,7 @@ namespace Ixsato
                 // Any startup failure is traced and shown to the user before the process exits.
                 ErrorEventArguments e = new ErrorEventArguments(MethodInfo.GetCurrentMethod(), ex);
                 CTrace.TraceException(null, e);
-                MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                CException.ShowException(e);
             }
             finally
             {
