@@ -94,19 +94,16 @@ namespace Calsaria.Mts.Devices
         {
             CTrace.TraceStartMethod(strFileName);
             KnownMeasurementDevices.Clear();
-            if (File.Exists(strFileName))
+            foreach (XElement objElement in LoadKnownDevicesFile(strFileName).Root.Elements(C_DEVICE))
             {
-                foreach (XElement objElement in XDocument.Load(strFileName).Root.Elements(C_DEVICE))
+                KnownMeasurementDevices.Add(new CMeasurementDevice()
                 {
-                    KnownMeasurementDevices.Add(new CMeasurementDevice()
-                    {
-                        SerialNumber = (string)objElement.Attribute("SerialNumber"),
-                        URL = (string)objElement.Attribute("URL"),
-                        WyBusAddress = (int)objElement.Attribute("WyBusAddress"),
-                        DeviceTypeName = (string)objElement.Attribute("DeviceTypeName"),
-                        DeviceStates = (string)objElement.Attribute("DeviceStates")
-                    });
-                }
+                    SerialNumber = (string)objElement.Attribute("SerialNumber"),
+                    URL = (string)objElement.Attribute("URL"),
+                    WyBusAddress = (int)objElement.Attribute("WyBusAddress"),
+                    DeviceTypeName = (string)objElement.Attribute("DeviceTypeName"),
+                    DeviceStates = (string)objElement.Attribute("DeviceStates")
+                });
             }
             CTrace.TraceEndMethod();
             return KnownMeasurementDevices.Count;
